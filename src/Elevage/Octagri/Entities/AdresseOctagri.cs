@@ -1,6 +1,7 @@
 namespace Lordaren.Elevage.Octagri.Entities
 {
     using GallaTor.Domain.Entities;
+    using Lordaren.Core;
     using Lordaren.Elevage.Octagri.StrongIds;
 
     public sealed class AdresseOctagri : Entity<AdresseOctagriId, AdresseOctagri>, IAdresse

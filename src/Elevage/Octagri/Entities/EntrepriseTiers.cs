@@ -111,11 +111,11 @@ namespace Lordaren.Elevage.Octagri.Entities
             this.EstActif = (bool) poco.Actif;
 
             // Creation and modification actor ids are wrapped in strong ids; the audit pairs come
-            // from EntCreId/EntUpD and EntModId/ActUpDt.
+            // from EntCreId/EntCrDt and EntModId/EntUpD.
             this.IdUserCreation = new ActeurOctagriId(poco.EntCreId);
-            this.DateCreation = (DateTime) poco.EntUpD;
+            this.DateCreation = (DateTime) poco.EntCrDt;
             this.IdUserModification = new ActeurOctagriId(poco.EntModId);
-            this.DateModification = (DateTime) poco.ActUpDt;
+            this.DateModification = (DateTime) poco.EntUpD;
 
             this.CodeApe = poco.EntCodeApe;
             this.CodeApeLibelle = poco.EntCodeApeLibelle;

@@ -1,5 +1,4 @@
 using GallaTor.Net.Http;
-using Lordaren.Core.Entities.Models;
 using Lordaren.Elevage.Ref.StrongIds;
 using System.Net.Http;
 

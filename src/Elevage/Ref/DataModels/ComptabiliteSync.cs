@@ -42,7 +42,7 @@ public sealed class ComptabiliteSync : DataModelUserTracking<ComptabiliteSyncId,
         PopulateUserTrackingFromDb(poco);
         // The key is rebuilt from the same pair Create uses, so loaded and new records compare
         // alike.
-        ComptabiliteSyncId id = new ComptabiliteSyncId(poco.CdComptabilite, poco.CdLogiciel);
+        ComptabiliteSyncId id = new ComptabiliteSyncId(new ComptabiliteId(poco.CdComptabilite), poco.CdLogiciel);
         return id;
     }
 }

@@ -1,6 +1,6 @@
 using System;
 
-using CBernhardt.Domain.DataModels;
+using GallaTor.Domain.DataModels;
 
 using Lordaren.Elevage.Ref.StrongIds;
 

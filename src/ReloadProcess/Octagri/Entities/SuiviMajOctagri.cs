@@ -77,6 +77,7 @@ public sealed class SuiviMajOctagri
         NbEnrTraites = poco.NbEnrTraites;
         // The key is rebuilt from the row's table name, and a blank name throws ArgumentException
         // here.
-        return new StrongIds.SuiviMajOctagriId(poco.TableName);
+        TableName = new StrongIds.SuiviMajOctagriId(poco.TableName);
+        return TableName;
     }
 }
