@@ -144,7 +144,7 @@ public class OctagriTests
         Assert.Equal("Cheptel 12345678", tiers.Id.ToString());
         Assert.Equal(("123456789", "12345678900017", "AG123", "AT456"), (tiers.Siren, tiers.Siret, tiers.Numagrin, tiers.Numagrit));
         Assert.Equal(("GAEC du Causse", "Causse", "EXT-4", "VL"), (tiers.Denomination, tiers.DenominationCourte, tiers.ExternalTableId, tiers.CategorieCheptelBovin));
-        Assert.Null(tiers.DateFinActivite);
+        Assert.Equal((null, null, null), (tiers.DateFinActivite, tiers.DateCessationJuridique, tiers.DateCessationEconomique));
         Assert.Equal("05 65 12 34 56 - 06 12 34 56 78", tiers.Adresse.TelephonesFormatted);
         Assert.Equal(("+33 5 65 00 00 00", "gaec@causse.fr"), (tiers.Adresse.FaxFormatted, tiers.Adresse.Mail));
         Assert.Equal(("GAEC du Causse", "12000 Rodez"), (tiers.Adresse.Destinataire1, tiers.Adresse.CodePostalCommune));
@@ -199,7 +199,6 @@ public class OctagriTests
         .Set("Destinataire1", "GAEC du Causse").Set("Destinataire2", "").Set("ComplAdresse", "")
         .Set("AdresseVoie", "12 bis route de Laissac").Set("DistribSpeciale", "").Set("CPostal", "12000")
         .Set("Commune", "Rodez").Set("Pays", "France")
-        .Set("EntDateCessJur", DateTime.MaxValue).Set("EntDateCessEco", DateTime.MaxValue)
         .Set("DtFinActivite", null).Set("CategorieCheptelBovin", "VL")
         .Set("AdresseFacturation", null);
 }

@@ -27,9 +27,9 @@ namespace Lordaren.Elevage.Octagri.Entities
 
         public string FormeJuridiqueLibelle { get; private set; }
 
-        public DateTime DateCessationJuridique { get; private set; }
+        public DateTime? DateCessationJuridique { get; private set; }
 
-        public DateTime DateCessationEconomique { get; private set; }
+        public DateTime? DateCessationEconomique { get; private set; }
 
         public string StatutFiche { get; private set; }
 
@@ -96,10 +96,9 @@ namespace Lordaren.Elevage.Octagri.Entities
 
             this.FormeJuridique = poco.EntFormeJur;
             this.FormeJuridiqueLibelle = poco.EntFormeJurLibelle;
-            // Hard casts: a null EntDateCessJur or EntDateCessEco throws at runtime, unlike
-            // DtFinActivite just below, which is cast to DateTime? and may be null.
-            this.DateCessationJuridique = (DateTime) poco.EntDateCessJur;
-            this.DateCessationEconomique = (DateTime) poco.EntDateCessEco;
+            // A company still active has no cessation dates, so these may be null, like DtFinActivite.
+            this.DateCessationJuridique = (DateTime?) poco.EntDateCessJur;
+            this.DateCessationEconomique = (DateTime?) poco.EntDateCessEco;
 
             this.SetDateFinActivite((DateTime?) poco.DtFinActivite);
             this.SetCategorieCheptelBovin(poco.CategorieCheptelBovin);
