@@ -130,11 +130,11 @@ namespace Lordaren.Elevage.Octagri.Entities
         {
             // These three values form the entity's identity, so they are read before the other
             // fields.
-            var osyParentId = (string)poco.OctParentId;
+            var parentId = (string)poco.OctParentId;
             // Converting to an enum is a value conversion, so a null column throws here instead of
             // yielding a default.
-            var adresseType = (OctagriTableType)poco.TypeTable;
-            var adresseTableType = (OctagriAdresseType)poco.TypeAdresse;
+            var typeTable = (OctagriTableType)poco.TypeTable;
+            var typeAdresse = (OctagriAdresseType)poco.TypeAdresse;
 
             // These arguments stay dynamic, so the overload of each setter is chosen at run time
             // from the column's actual type.
@@ -164,7 +164,7 @@ namespace Lordaren.Elevage.Octagri.Entities
             _adresse.SetAdresseVoie(poco.Adresse);
             _adresse.SetCommune(poco.Commune);
 
-            return new AdresseOctagriId(osyParentId, adresseType, adresseTableType);
+            return new AdresseOctagriId(parentId, typeTable, typeAdresse);
         }
 
         #endregion Methods
