@@ -71,10 +71,9 @@ public sealed class AnoChepOctagri : Entity<
 
     public static AnoChepOctagri Create(TiersOctagriCheckResult result)
     {
-        var tiersId = result.IdTiers;
         // The second part of the id is fixed at 2 for every record built from a check result; rows
         // reloaded from storage take it from their Synchro column instead.
-        var id = new AnoChepOctagriId(tiersId, 2);
+        var id = new AnoChepOctagriId(result.IdTiers, 2);
 
         EntrepriseOctagriId? entrepriseId = null;
         if (result.Entreprise is not null)
@@ -84,7 +83,7 @@ public sealed class AnoChepOctagri : Entity<
 
         // When the result has no company, entrepriseId stays null and the null-forgiving operator
         // only silences the warning, so EntrepriseId can still be null after creation.
-        var _new = new AnoChepOctagri(
+        return new AnoChepOctagri(
             id,
             entrepriseId!,
             result.Result,
@@ -92,8 +91,6 @@ public sealed class AnoChepOctagri : Entity<
             DateTime.Now,
             '-'
         );
-
-        return _new;
     }
 
     #endregion Factories

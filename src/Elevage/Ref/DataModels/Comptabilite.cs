@@ -41,11 +41,7 @@ public sealed class Comptabilite : DataModelUserTracking<ComptabiliteId, Comptab
         if (dtDebValidite == default)
             throw new ArgumentNullException(nameof(dtDebValidite));
 
-        ComptabiliteId CId = new ComptabiliteId(id);
-
-        var by = new Comptabilite(CId, libelle, dtDebValidite);
-
-        return by;
+        return new Comptabilite(new ComptabiliteId(id), libelle, dtDebValidite);
     }
 
     public void LinkGroupe(string groupe)

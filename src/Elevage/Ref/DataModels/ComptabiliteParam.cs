@@ -51,9 +51,7 @@ namespace Lordaren.Elevage.Ref.DataModels
 			// reported as a null argument to match the other checks.
 			if (dtDebValidite == default) { throw new ArgumentNullException(nameof(dtDebValidite)); }
 
-			var param = new ComptabiliteParam(comptaId, cdParametre,valeur, dtDebValidite);
-
-			return param;
+			return new ComptabiliteParam(comptaId, cdParametre, valeur, dtDebValidite);
 		}
 
 		/// <summary>

@@ -29,8 +29,7 @@ public sealed class ComptabiliteSync : DataModelUserTracking<ComptabiliteSyncId,
         ComptabiliteSyncId syncId = new(comptaId, cdLogiciel);
 
         // A new record counts as synchronised at creation, using local time, not UTC.
-        ComptabiliteSync comptabiliteSync = new(syncId, DateTime.Now);
-        return comptabiliteSync;
+        return new ComptabiliteSync(syncId, DateTime.Now);
     }
 
     public void UpdateLastSyncToNow() {
@@ -42,7 +41,6 @@ public sealed class ComptabiliteSync : DataModelUserTracking<ComptabiliteSyncId,
         PopulateUserTrackingFromDb(poco);
         // The key is rebuilt from the same pair Create uses, so loaded and new records compare
         // alike.
-        ComptabiliteSyncId id = new ComptabiliteSyncId(new ComptabiliteId(poco.CdComptabilite), poco.CdLogiciel);
-        return id;
+        return new ComptabiliteSyncId(new ComptabiliteId(poco.CdComptabilite), poco.CdLogiciel);
     }
 }

@@ -97,11 +97,7 @@ public sealed class Organisme : DataModelUserTracking<OrganismeId, Organisme>
             throw new ArgumentNullException(nameof(dtDebValidite));
         }
 
-        OrganismeId organismeId = new OrganismeId(id);
-
-        Organisme organisme = new Organisme(organismeId, libelleCourt, libelleLong, estExterne, denomination, dtDebValidite);
-
-        return organisme;
+        return new Organisme(new OrganismeId(id), libelleCourt, libelleLong, estExterne, denomination, dtDebValidite);
     }
 
     public void UpdateCoordonnees(string denomination, string adresse1, string adresse2, string cPostal, string ville, string telephone, string fax, string mail, string nomService)

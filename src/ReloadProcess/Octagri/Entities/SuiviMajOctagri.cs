@@ -48,11 +48,10 @@ public sealed class SuiviMajOctagri
                                          ModeRechargementOctagri modeDernierTraitement,
                                          int nbEnrTraites)
     {
-        SuiviMajOctagri entity = new SuiviMajOctagri(tableName,
-                                                     DateTimeOffset.Now,
-                                                     modeDernierTraitement,
-                                                     nbEnrTraites);
-        return entity;
+        return new SuiviMajOctagri(tableName,
+                                   DateTimeOffset.Now,
+                                   modeDernierTraitement,
+                                   nbEnrTraites);
     }
 
     public void UpdateDernierTraitement(
