@@ -22,5 +22,5 @@ public interface IAnoCheptOctagriRepository :
     /// <summary>
     /// Inserts a batch of anomalies and reports success as a boolean.
     /// </summary>
-    Task<bool> InsertManyAsync(System.Collections.Generic.IEnumerable<Elevage.Ipg.Entities.AnoChepOctagri> entities, CancellationToken cancellationToken);
+    Task<bool> InsertManyAsync(IEnumerable<Entities.AnoChepOctagri> entities, CancellationToken cancellationToken);
 }
