@@ -1,67 +1,11 @@
-using System;
-
 namespace Lordaren.Elevage.Octagri.StrongIds;
 
 /// <summary>
-/// Key of an actor in the Octagri registry, read from one column.
+/// Key of an actor in the Octagri registry, read from one column. Two keys are equal when their ids
+/// are.
 /// </summary>
 [Serializable]
-public sealed class ActeurOctagriId : IEquatable<ActeurOctagriId>, GallaTor.Domain.Entities.IEntityKey
+public sealed record ActeurOctagriId(string Id) : GallaTor.Domain.Entities.IEntityKey
 {
-    public ActeurOctagriId(string id)
-    {
-        Id = id;
-    }
-
-    public string Id { get; private set; }
-
-    public static bool operator ==(ActeurOctagriId? obj1, ActeurOctagriId? obj2)
-    {
-        if (ReferenceEquals(obj1, obj2))
-        {
-            return true;
-        }
-
-        if (obj1 is null)
-        {
-            return false;
-        }
-
-        if (obj2 is null)
-        {
-            return false;
-        }
-
-        return obj1.Equals(obj2);
-    }
-
-    public static bool operator !=(ActeurOctagriId obj1, ActeurOctagriId obj2)
-    {
-        return !(obj1 == obj2);
-    }
-
-    public bool Equals(ActeurOctagriId? other)
-    {
-        if (other is null)
-        {
-            return false;
-        }
-
-        return Id == other.Id;
-    }
-
-    public override bool Equals(object? obj)
-    {
-        return Equals(obj as ActeurOctagriId);
-    }
-
-    public override int GetHashCode()
-    {
-        return HashCode.Combine(Id);
-    }
-
-    public override string ToString()
-    {
-        return Id;
-    }
+    public override string ToString() => Id;
 }
